@@ -1,0 +1,7 @@
+namespace LorbeLia.Web.File
+{
+    public partial class OpenFolderNodes
+    {
+        protected System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

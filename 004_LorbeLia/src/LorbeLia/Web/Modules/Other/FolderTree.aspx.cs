@@ -1,0 +1,52 @@
+using System;
+using System.Collections;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using ComponentArt.Web.UI;
+using LANNOVEX.Service.Interface;
+using LANNOVEX.Component;
+using LANNOVEX.Model;
+using LANNOVEX.Service;
+using System.Collections.Generic;
+
+namespace LorbeLia.Web.Modules.Other
+{
+    public partial class FolderTree : System.Web.UI.UserControl
+    {
+        private IFileService _file = ContainerAccessorUtil.GetContainer()["file"] as IFileService;
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!Page.IsPostBack)
+            {
+                InitTreeView();
+            }
+        }
+        private void InitTreeView()
+        {
+            TreeViewNode topnode = new TreeViewNode();
+            topnode.Text = "文档库";
+            topnode.NavigateUrl = "DirList.aspx";
+            topnode.Target = "right";
+            topnode.ImageUrl = "folders.gif";
+            topnode.Expanded = true;
+            tv_Folder.Nodes.Add(topnode);
+
+            IList<FileDir> oneDirList = _file.GetDirList(0);
+            foreach (FileDir oneDir in oneDirList)
+            {
+                TreeViewNode oneDirNode = new TreeViewNode();
+                oneDirNode.Text = oneDir.DirName;
+                oneDirNode.ToolTip = oneDir.Description;
+                oneDirNode.NavigateUrl = "File/FileList.aspx?did=" + oneDir.Id;
+                oneDirNode.Target = "right";
+                oneDirNode.ImageUrl = "folder.gif";
+                oneDirNode.ContentCallbackUrl = "File/OpenFolderNodes.aspx?did=" + oneDir.Id;
+                topnode.Nodes.Add(oneDirNode);
+            }
+        }
+    }
+}
