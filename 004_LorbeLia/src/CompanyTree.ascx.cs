@@ -18,7 +18,7 @@ public partial class Modules_Other_CompanyTree : System.Web.UI.UserControl
 {
     protected TreeView tv_Company;
 
-    IOrganizationService _org = ContainerAccessorUtil.GetContainer()["org"] as IOrganizationService;
+    IOrganizationService _org = ContainerAccessorUtil.GetContainer().Resolve<IOrganizationService>("org");
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!Page.IsPostBack)

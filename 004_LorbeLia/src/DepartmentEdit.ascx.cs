@@ -23,7 +23,7 @@ public partial class Modules_Form_DepartmentEdit : System.Web.UI.UserControl
     protected TextBox tb_Description;
     protected TextBox tb_Id;
 
-    IOrganizationService _org = ContainerAccessorUtil.GetContainer()["org"] as IOrganizationService;
+    IOrganizationService _org = ContainerAccessorUtil.GetContainer().Resolve<IOrganizationService>("org");
     protected void Page_Load(object sender, EventArgs e)
     {
         

@@ -7,8 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using LANNOVEX.Model;
-using LANNOVEX.DAO;
-using LANNOVEX.DAO.Interface;
 using LANNOVEX.Component;
 using Castle.Windsor;
 using Castle.Windsor.Configuration.Interpreters;
@@ -18,7 +16,7 @@ using System.Collections.Generic;
 
 public partial class Modules_List_DepartmentList : System.Web.UI.UserControl
 {
-    private IOrganizationService _org = ContainerAccessorUtil.GetContainer()["org"] as IOrganizationService;
+    private IOrganizationService _org = ContainerAccessorUtil.GetContainer().Resolve<IOrganizationService>("org");
 
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -15,7 +15,7 @@ using System.Collections.Generic;
 public partial class Modules_Form_EmployeeEdit : System.Web.UI.UserControl {
     #region Fields (1) 
 
-    private IOrganizationService _org = ContainerAccessorUtil.GetContainer()["org"] as IOrganizationService;
+    private IOrganizationService _org = ContainerAccessorUtil.GetContainer().Resolve<IOrganizationService>("org");
     #endregion Fields 
 
     #region 参数定义及属性

@@ -12,8 +12,6 @@ using LANNOVEX.Service.Implement;
 using Castle.Windsor;
 using LANNOVEX.Component;
 using LANNOVEX.Model;
-using LANNOVEX.DAO;
-using LANNOVEX.DAO.Interface;
 using System.Drawing;
 using System.Collections.Generic;
 

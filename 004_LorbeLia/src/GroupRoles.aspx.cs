@@ -10,7 +10,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using LANNOVEX.Component;
 using LANNOVEX.Model;
-using LANNOVEX.DAO.Interface;
 using LANNOVEX.Service.Interface;
 
 public partial class GroupRoles : PageBase

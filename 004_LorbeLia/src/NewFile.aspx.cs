@@ -4,7 +4,6 @@ using LANNOVEX.Component;
 using LANNOVEX.Model;
 using LANNOVEX.Service.Interface;
 using System.Web;
-using LANNOVEX.Service.Interface.Core.REALIZATION;
 using Castle.MicroKernel.Context;
 using Castle.MicroKernel;
 using System.Web.UI.HtmlControls;

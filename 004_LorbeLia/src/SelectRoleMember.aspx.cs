@@ -13,8 +13,6 @@ using LANNOVEX.Component;
 using LANNOVEX.Service.Interface;
 using LANNOVEX.Service.Implement;
 using LANNOVEX.Model;
-using LANNOVEX.DAO;
-using LANNOVEX.DAO.Interface;
 
 public partial class SelectRoleMember : PageBase
 {

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using LANNOVEX.Service.Interface;
-using LANNOVEX.Service.DAL;
 using Castle.Windsor;
 using LANNOVEX.Component;
 using LANNOVEX.Model;

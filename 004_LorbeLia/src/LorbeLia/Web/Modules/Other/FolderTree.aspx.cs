@@ -17,7 +17,7 @@ namespace LorbeLia.Web.Modules.Other
 {
     public partial class FolderTree : System.Web.UI.UserControl
     {
-        private IFileService _file = ContainerAccessorUtil.GetContainer()["file"] as IFileService;
+        private IFileService _file = ContainerAccessorUtil.GetContainer().Resolve<IFileService>("file");
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!Page.IsPostBack)

@@ -1,0 +1,118 @@
+using System.Collections;
+using System.IO;
+using System.Web;
+using System.Web.UI.WebControls;
+
+namespace LANNOVEX.Component
+{
+    /// <summary>
+    /// 文件上传: the files of the current request, by the name of their file input.
+    /// </summary>
+    public class WebbUpload
+    {
+        /// <summary>
+        /// The first non-empty file posted under this input name, or null.
+        /// </summary>
+        public UploadFile GetUploadFile(string name)
+        {
+            foreach (UploadFile file in GetUploadFileList(name))
+            {
+                if (file.FileName != string.Empty)
+                {
+                    return file;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Every file posted under this input name.
+        /// </summary>
+        public UploadFileCollection GetUploadFileList(string name)
+        {
+            HttpFileCollection files = HttpContext.Current.Request.Files;
+            UploadFileCollection list = new UploadFileCollection();
+            for (int i = 0; i < files.Count; i++)
+            {
+                if (files.AllKeys[i] == name)
+                {
+                    list.Add(new UploadFile(files[i]));
+                }
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// A click on the control shows the user that the upload is under way.
+        /// </summary>
+        public void RegisterProgressBar(WebControl control)
+        {
+            control.Attributes.Add("onclick", "document.body.style.cursor='wait';var p=document.createElement('div');p.innerHTML='正在上传，请稍候...';document.body.appendChild(p);");
+        }
+    }
+
+    /// <summary>
+    /// 上传文件
+    /// </summary>
+    public class UploadFile
+    {
+        private HttpPostedFile _file;
+
+        public UploadFile(HttpPostedFile file)
+        {
+            _file = file;
+        }
+
+        /// <summary>
+        /// The file's name without the client's folders.
+        /// </summary>
+        public string FileName
+        {
+            get { return ClientFullPathName.Substring(ClientFullPathName.LastIndexOfAny(new char[] { '\\', '/' }) + 1); }
+        }
+
+        /// <summary>
+        /// The name as the browser sent it.
+        /// </summary>
+        public string ClientFullPathName
+        {
+            get { return _file.FileName; }
+        }
+
+        /// <summary>
+        /// Size in bytes.
+        /// </summary>
+        public int FileSize
+        {
+            get { return _file.ContentLength; }
+        }
+
+        /// <summary>
+        /// The extension with its dot.
+        /// </summary>
+        public string ExtendName
+        {
+            get { return Path.GetExtension(FileName); }
+        }
+
+        /// <summary>
+        /// Saves the file, creating its folder when missing.
+        /// </summary>
+        public void SaveAs(string path)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            _file.SaveAs(path);
+        }
+    }
+
+    /// <summary>
+    /// 上传文件列表
+    /// </summary>
+    public class UploadFileCollection : CollectionBase
+    {
+        public void Add(UploadFile file)
+        {
+            List.Add(file);
+        }
+    }
+}
