@@ -21,6 +21,12 @@ namespace LorbeLia.Web
         /// </summary>
         protected void Application_Start(object sender, EventArgs e)
         {
+            //数据库文件夹: the LORBELIA_DATA setting when given, else App_Data
+            string dataDirectory = Environment.GetEnvironmentVariable("LORBELIA_DATA");
+            if (!string.IsNullOrEmpty(dataDirectory))
+            {
+                AppDomain.CurrentDomain.SetData("DataDirectory", dataDirectory);
+            }
             //读取配置文件
             container=
                 new WindsorContainer(new XmlInterpreter(new ConfigResource()));

@@ -29,7 +29,7 @@ namespace LorbeLia.Web.Modules.Other
         {
             TreeViewNode topnode = new TreeViewNode();
             topnode.Text = "文档库";
-            topnode.NavigateUrl = "DirList.aspx";
+            topnode.NavigateUrl = "File/DirList.aspx";
             topnode.Target = "right";
             topnode.ImageUrl = "folders.gif";
             topnode.Expanded = true;
@@ -38,15 +38,23 @@ namespace LorbeLia.Web.Modules.Other
             IList<FileDir> oneDirList = _file.GetDirList(0);
             foreach (FileDir oneDir in oneDirList)
             {
-                TreeViewNode oneDirNode = new TreeViewNode();
-                oneDirNode.Text = oneDir.DirName;
-                oneDirNode.ToolTip = oneDir.Description;
-                oneDirNode.NavigateUrl = "File/FileList.aspx?did=" + oneDir.Id;
-                oneDirNode.Target = "right";
-                oneDirNode.ImageUrl = "folder.gif";
-                oneDirNode.ContentCallbackUrl = "File/OpenFolderNodes.aspx?did=" + oneDir.Id;
-                topnode.Nodes.Add(oneDirNode);
+                topnode.Nodes.Add(CreateFolderNode(oneDir));
             }
+        }
+
+        /// <summary>
+        /// A folder's node, whose subfolders load on demand from OpenFolderNodes.
+        /// </summary>
+        public static TreeViewNode CreateFolderNode(FileDir oneDir)
+        {
+            TreeViewNode oneDirNode = new TreeViewNode();
+            oneDirNode.Text = oneDir.DirName;
+            oneDirNode.ToolTip = oneDir.Description;
+            oneDirNode.NavigateUrl = "File/FileList.aspx?did=" + oneDir.Id;
+            oneDirNode.Target = "right";
+            oneDirNode.ImageUrl = "folder.gif";
+            oneDirNode.ContentCallbackUrl = "File/OpenFolderNodes.aspx?did=" + oneDir.Id;
+            return oneDirNode;
         }
     }
 }

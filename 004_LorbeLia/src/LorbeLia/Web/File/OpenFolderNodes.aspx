@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="LorbeLia.Web.File.OpenFolderNodes" %>
