@@ -251,7 +251,7 @@ public partial class File_DirEdit : PageBase
 
     private void BindGridView()
     {
-        IList<GroupRoles> GroupRolesList = _rights.GetGroupRolesList();
+        IList<LANNOVEX.Model.GroupRoles> GroupRolesList = _rights.GetGroupRolesList();
         GridRight.DataSource = GroupRolesList;
         GridRight.DataBind();
     }

@@ -309,9 +309,11 @@ public partial class File_FileList : PageBase
     {
         if (e.Row.RowType == DataControlRowType.DataRow && COUNT!=0)
         {
-            int fileinfo_Id = Convert.ToInt32(GridFile.DataKeys[e.Row.RowIndex].Values["Id"]);
-            int Empl_Id = Convert.ToInt32(GridFile.DataKeys[e.Row.RowIndex].Values["CreatorId"]);           
-            string Type = GridFile.DataKeys[e.Row.RowIndex].Values["Type"] != null ? GridFile.DataKeys[e.Row.RowIndex].Values["Type"].ToString() : "";
+            //Mono's GridView adds a row's DataKey only after RowCreated while binding; the row's DataItem is set by then
+            LANNOVEX.Model.FileInfo item = e.Row.DataItem as LANNOVEX.Model.FileInfo;
+            int fileinfo_Id = item != null ? item.Id : Convert.ToInt32(GridFile.DataKeys[e.Row.RowIndex].Values["Id"]);
+            int Empl_Id = item != null ? item.CreatorId : Convert.ToInt32(GridFile.DataKeys[e.Row.RowIndex].Values["CreatorId"]);           
+            string Type = item != null ? (item.Type ?? "") : (GridFile.DataKeys[e.Row.RowIndex].Values["Type"] != null ? GridFile.DataKeys[e.Row.RowIndex].Values["Type"].ToString() : "");
 
             if (Type == "file")
             {

@@ -101,7 +101,8 @@ public partial class GroupRoles : PageBase
                 LinkButton btn = new LinkButton();
                 btn.ID = "ltroles";
                 btn.Text = "选择成员";
-                string Id = GridGroupRoles.DataKeys[e.Row.RowIndex].Value.ToString();
+                //Mono's GridView adds a row's DataKey only after RowCreated while binding; the row's DataItem is set by then
+                string Id = e.Row.DataItem != null ? ((LANNOVEX.Model.GroupRoles)e.Row.DataItem).Id.ToString() : GridGroupRoles.DataKeys[e.Row.RowIndex].Value.ToString();
                 string s = "openwinsimp('SelectRoleMember.aspx?id=" + Id + "',600,480)";
                 btn.Attributes.Add("onclick", s);
                 e.Row.Cells[e.Row.Cells.Count - 1].Controls.Add(btn);

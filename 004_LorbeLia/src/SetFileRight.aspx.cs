@@ -138,7 +138,7 @@ public partial class File_SetFileRight : PageBase
 
     private void BindGridView()
     {
-        IList<GroupRoles> list = _rights.GetGroupRolesList();
+        IList<LANNOVEX.Model.GroupRoles> list = _rights.GetGroupRolesList();
         GridRight.DataSource = list;
         GridRight.DataBind();
     }

@@ -53,7 +53,7 @@ namespace LorbeLia
                     continue;
                 }
                 file.SaveAs(savepath);
-                Label1.Text += "<a target='_blank' href='uploadedFiles\\" + fileName + "'>" + "uploadedFiles\\" + System.IO.Path.GetFileName(file.ClientFullPathName) + "</a><p>";
+                Label1.Text += "<a target='_blank' href='UploadedFiles\\" + fileName + "'>" + "UploadedFiles\\" + System.IO.Path.GetFileName(file.ClientFullPathName) + "</a><p>";
 
             
             }
