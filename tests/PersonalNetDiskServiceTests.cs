@@ -41,9 +41,16 @@ namespace LorbeLia.Tests
             _netdisk.NewPersonalFile(pf);
             pf.FileName = "note2.txt";
             _netdisk.UpdatePersonalFile(pf);
+            PersonalDirectory sub = new PersonalDirectory();
+            sub.Pid = mine.Id;
+            sub.DirectoryName = "2026";
+            sub.Eid = 501;
+            _netdisk.NewPersonalDirectory(sub);
             IList<PersonalFile> files = _netdisk.PersonFileAndDirectoryList(mine.Id);
-            Assert.Single(files);
-            Assert.Equal("note2.txt", files[0].FileName);
+            Assert.Equal(2, files.Count);
+            Assert.Equal("2026", files[0].FileName);
+            Assert.Equal("dir", files[0].Type);
+            Assert.Equal("note2.txt", files[1].FileName);
             Assert.Equal(new DateTime(2020, 1, 2), _netdisk.PersonFileDetail(pf.Id).CreateDate);
             Assert.Empty(_netdisk.PersonFileAndDirectoryList(theirs.Id));
 

@@ -71,11 +71,14 @@ namespace LANNOVEX.Persistence
         }
 
         /// <summary>
-        /// The files of that personal folder.
+        /// The subfolders of that personal folder (Type "dir"), then its files.
         /// </summary>
         public IList<PersonalFile> PersonFileAndDirectory(int perDirId)
         {
-            return Query<PersonalFile>("SELECT " + FileColumns + " FROM PersonalFile WHERE DirId = @p0 ORDER BY Id", perDirId);
+            List<PersonalFile> list = new List<PersonalFile>(Query<PersonalFile>("SELECT Id, Pid AS DirId, DirectoryName AS FileName, 'dir' AS Type "
+                + "FROM PersonalDirectory WHERE Pid = @p0 ORDER BY OrderNo", perDirId));
+            list.AddRange(Query<PersonalFile>("SELECT " + FileColumns + " FROM PersonalFile WHERE DirId = @p0 ORDER BY Id", perDirId));
+            return list;
         }
     }
 }
