@@ -22,16 +22,26 @@ namespace LorbeLia.Tests
             return Regex.Match(html, ">" + roleName + "</td>.*?name=\"(GridRight\\$ctl\\d+)\\$cbl_rights", RegexOptions.Singleline).Groups[1].Value;
         }
 
+        /// <summary>
+        /// The content the site serves for the stored file of the first record this query names.
+        /// </summary>
+        private string StoredContent(WebSession session, string fileUrlQuery)
+        {
+            return session.Get("File/" + _site.Sql(fileUrlQuery).ToString().Replace('\\', '/'));
+        }
+
         [Fact]
         public void FolderMapListsTopFoldersAndSubfoldersWithCounts()
         {
             _site.Sql("INSERT INTO FileDir (Id, DirName, ParentId, OrderNo) VALUES (7401, 'Doc map top', 0, 1); "
                 + "INSERT INTO FileDir (Id, DirName, ParentId, OrderNo) VALUES (7402, 'Doc map sub', 7401, 1); "
                 + "INSERT INTO FileDir (Id, DirName, ParentId, OrderNo) VALUES (7403, 'Doc map inner', 7402, 1); "
+                + "INSERT INTO FileDir (Id, DirName, ParentId, OrderNo) VALUES (7404, 'Doc map <draft>', 7401, 2); "
                 + "INSERT INTO FileInfo (Id, DirId, FileName, CreatorId) VALUES (7401, 7402, 'map.txt', 1)");
             string admin = _site.Login("admin", "admin").Get("File/DirList.aspx");
             Assert.Contains("href=\"FileList.aspx?did=7401\"", admin);
             Assert.Contains("Doc map sub(<font color=red>1个文件夹,1个文件</font>)", admin);
+            Assert.Contains("Doc map &lt;draft&gt;(<font color=red>", admin);
             Assert.DoesNotContain("Doc map inner", admin);
             Assert.Contains("DirEdit.aspx?MODE=NEW", admin);
 
@@ -42,13 +52,15 @@ namespace LorbeLia.Tests
         [Fact]
         public void FolderContentsListSubfoldersAndFiles()
         {
-            _site.Sql("INSERT INTO FileDir (Id, DirName, ParentId, Description, OrderNo) VALUES (7421, 'Doc contents', 0, 'contents description', 1); "
+            _site.Sql("INSERT INTO FileDir (Id, DirName, ParentId, Description, OrderNo) VALUES (7421, 'Doc contents', 0, 'contents description <draft>', 1); "
                 + "INSERT INTO FileDir (Id, DirName, ParentId, OrderNo) VALUES (7422, 'Doc contents sub', 7421, 1); "
+                + "INSERT INTO FileDir (Id, DirName, ParentId, OrderNo) VALUES (7423, 'Doc contents <old>', 7421, 2); "
                 + "INSERT INTO FileInfo (Id, DirId, FileName, FileUrl, FileSize, FileExtension, CreatorId) VALUES (7421, 7421, 'contents.txt', 'UploadedFiles\\contents.txt', 3, '.txt', 1)");
             string html = _site.Login("admin", "admin").Get("File/FileList.aspx?did=7421");
             Assert.Contains("<span id=\"lb_DirName\">Doc contents</span>", html);
-            Assert.Contains("contents description", html);
+            Assert.Contains("contents description &lt;draft&gt;", html);
             Assert.Contains("href=\"FileList.aspx?did=7422\" target=\"_self\">Doc contents sub</a>", html);
+            Assert.Contains("target=\"_self\">Doc contents &lt;old&gt;</a>", html);
             Assert.Contains("href=\"UploadedFiles\\contents.txt\" target=\"_blank\">contents.txt</a>", html);
             Assert.Contains("DirEdit.aspx?MODE=NEW&amp;parentId=7421", html);
             Assert.Contains("NewFile.aspx?dirid=7421", html);
@@ -152,6 +164,22 @@ namespace LorbeLia.Tests
             string list = session.Get("File/FileList.aspx?did=7471");
             Assert.Matches("doc-upload-a.txt</a>\\s*</td><td>3</td>", list);
             Assert.Matches("doc-upload-b.txt</a>\\s*</td><td>5</td>", list);
+
+            session.Get("File/NewFile.aspx?dirid=7471");
+            session.Upload("File/NewFile.aspx?dirid=7471", new string[] { "__EVENTTARGET", "lbt_Save" }, "upfile", "doc-upload-a.txt", "second a");
+            Assert.Equal(new string('a', 3072), StoredContent(session, "SELECT FileUrl FROM FileInfo WHERE FileName = 'doc-upload-a.txt' ORDER BY Id"));
+            Assert.Equal("second a", StoredContent(session, "SELECT FileUrl FROM FileInfo WHERE FileName = 'doc-upload-a.txt' ORDER BY Id DESC"));
+
+            session.Get("File/NewFile.aspx?dirid=7471");
+            Assert.Throws<System.Net.Http.HttpRequestException>(() => session.Upload("File/NewFile.aspx?dirid=7471",
+                new string[] { "__EVENTTARGET", "lbt_Save" }, "upfile", "doc-upload-page.aspx", "page"));
+            Assert.Equal(0, Convert.ToInt32(_site.Sql("SELECT COUNT(*) FROM FileInfo WHERE FileName = 'doc-upload-page.aspx'")));
+
+            session.Get("File/NewFile.aspx?dirid=7471");
+            session.ExpireCookies();
+            session.Upload("File/NewFile.aspx?dirid=7471", new string[] { "__EVENTTARGET", "lbt_Save" }, "upfile", "doc-upload-late.txt", "late");
+            Assert.Contains("alert('您没有登陆或操作超时！请重新登陆')", session.Html);
+            Assert.Equal(0, Convert.ToInt32(_site.Sql("SELECT COUNT(*) FROM FileInfo WHERE FileName = 'doc-upload-late.txt'")));
         }
 
         [Fact]
@@ -159,14 +187,31 @@ namespace LorbeLia.Tests
         {
             _site.Sql("INSERT INTO FileDir (Id, DirName, ParentId, OrderNo) VALUES (7481, 'Doc edits', 0, 1); "
                 + "INSERT INTO FileInfo (Id, DirId, FileName, FileUrl, FileSize, FileExtension, CreatorId, Description) "
-                + "VALUES (7481, 7481, 'doc-edit-old.txt', 'UploadedFiles\\doc-edit-old.txt', 1, '.txt', 1, 'old description')");
+                + "VALUES (7481, 7481, 'doc-edit-old.txt', 'UploadedFiles\\doc-edit-old.txt', 1, '.txt', 1, 'old description'); "
+                + "INSERT INTO FileInfo (Id, DirId, FileName, CreatorId) VALUES (7482, 7481, 'doc-edit-other.txt', 1)");
             WebSession session = _site.Login("admin", "admin");
             Assert.Contains("old description", session.Get("File/FileEdit.aspx?id=7481"));
             session.Upload("File/FileEdit.aspx?id=7481", new string[] { "__EVENTTARGET", "lbt_Save", "tb_Description", "new description" },
                 "upfile", "doc-edit-new.txt", "new content");
             Assert.Equal("new description", _site.Sql("SELECT Description FROM FileInfo WHERE Id = 7481"));
             Assert.Equal("doc-edit-new.txt", _site.Sql("SELECT FileName FROM FileInfo WHERE Id = 7481"));
-            Assert.Equal("new content", session.Get("File/UploadedFiles/doc-edit-new.txt"));
+            Assert.Equal("new content", StoredContent(session, "SELECT FileUrl FROM FileInfo WHERE Id = 7481"));
+
+            session.Get("File/FileEdit.aspx?id=7482");
+            session.Upload("File/FileEdit.aspx?id=7482", new string[] { "__EVENTTARGET", "lbt_Save" }, "upfile", "doc-edit-new.txt", "other content");
+            Assert.Equal("new content", StoredContent(session, "SELECT FileUrl FROM FileInfo WHERE Id = 7481"));
+            Assert.Equal("other content", StoredContent(session, "SELECT FileUrl FROM FileInfo WHERE Id = 7482"));
+
+            session.Get("File/FileEdit.aspx?id=7481");
+            Assert.Throws<System.Net.Http.HttpRequestException>(() => session.Upload("File/FileEdit.aspx?id=7481",
+                new string[] { "__EVENTTARGET", "lbt_Save" }, "upfile", "doc-edit-page.aspx", "page"));
+            Assert.Equal("doc-edit-new.txt", _site.Sql("SELECT FileName FROM FileInfo WHERE Id = 7481"));
+
+            session.Get("File/FileEdit.aspx?id=7481");
+            session.ExpireCookies();
+            session.Upload("File/FileEdit.aspx?id=7481", new string[] { "__EVENTTARGET", "lbt_Save" }, "upfile", "doc-edit-late.txt", "late");
+            Assert.Contains("alert('您没有登陆或操作超时！请重新登陆')", session.Html);
+            Assert.Equal("doc-edit-new.txt", _site.Sql("SELECT FileName FROM FileInfo WHERE Id = 7481"));
         }
 
         [Fact]
@@ -174,10 +219,10 @@ namespace LorbeLia.Tests
         {
             _site.Sql("INSERT INTO GroupRoles (Id, RoleName) VALUES (7491, 'Doc file role'); "
                 + "INSERT INTO FileDir (Id, DirName, ParentId, OrderNo) VALUES (7491, 'Doc rights', 0, 1); "
-                + "INSERT INTO FileInfo (Id, DirId, FileName, CreatorId, Creator, CreateDate) VALUES (7491, 7491, 'doc-rights.txt', 1, 'Doc creator', '2020-01-02 00:00:00')");
+                + "INSERT INTO FileInfo (Id, DirId, FileName, CreatorId, Creator, CreateDate) VALUES (7491, 7491, 'doc-rights.txt', 1, 'Doc creator <QA>', '2020-01-02 00:00:00')");
             WebSession session = _site.Login("admin", "admin");
             string path = "File/SetFileRight.aspx?id=7491";
-            Assert.Contains("Doc creator", session.Get(path));
+            Assert.Contains("Doc creator &lt;QA&gt;", session.Get(path));
             session.PostBack(path, "cb_isExtends", "cb_isExtends", "on");
             string row = RightsRow(session.Html, "Doc file role");
             session.PostBack(path, "lbt_Save", row + "$cbl_rights$0", "8", row + "$cbl_rights$2", "2");
@@ -193,8 +238,10 @@ namespace LorbeLia.Tests
         {
             WebSession session = _site.NewSession();
             session.Get("FileUpload.aspx");
-            session.Upload("FileUpload.aspx", new string[] { "btnUpLoad", "上传" }, "upfile", "doc-plain.txt", "plain upload");
-            string link = Regex.Match(session.Html, "href='([^']*doc-plain.txt)'").Groups[1].Value;
+            session.Upload("FileUpload.aspx", new string[] { "btnUpLoad", "上传" }, "upfile", "doc-plain.txt", "plain upload", "upfile", "doc-plain.aspx", "page");
+            string link = Regex.Match(session.Html, "href='([^']*doc-plain[^']*.txt)'").Groups[1].Value;
+            Assert.DoesNotContain("doc-plain.aspx", session.Html);
+            session.Upload("FileUpload.aspx", new string[] { "btnUpLoad", "上传" }, "upfile", "doc-plain.txt", "second upload");
             Assert.Equal("plain upload", session.Get(link.Replace('\\', '/')));
         }
     }

@@ -111,11 +111,13 @@ namespace LorbeLia.Tests
             _site.Sql("INSERT INTO Department (Id, Pid, DName) VALUES (9221, 0, 'OrgPick department')");
             int first = _site.AddEmployee("orgpick1", "OrgPick One", 9221, "n");
             _site.AddEmployee("orgpick2", "OrgPick Two", 9221, "n");
+            _site.AddEmployee("orgpick3", "OrgPick O'Neil", 9221, "n");
             WebSession session = _site.Login("admin", "admin");
             string page = "DepartmentTree.aspx?ReturnType=ProjectEdit";
             string html = session.Get(page);
             string one = "tv_Company$n" + NodePath(html, "tv_Company", "OrgPick One");
             string two = "tv_Company$n" + NodePath(html, "tv_Company", "OrgPick Two");
+            string three = "tv_Company$n" + NodePath(html, "tv_Company", "OrgPick O&#39;Neil");
 
             session.Submit(page, one, "on", "btn_Ok", "确定");
             Assert.Contains("ProjectEdit1_tb_ManagerId.value='" + first + "'", session.Html);
@@ -123,6 +125,16 @@ namespace LorbeLia.Tests
 
             session.Submit(page, one, "on", two, "on", "btn_Ok", "确定");
             Assert.Contains("alert('只能选择一个负责人!')", session.Html);
+
+            session.Get(page);
+            session.Submit(page, three, "on", "btn_Ok", "确定");
+            Assert.Contains("ProjectEdit1_tb_Manager.value='OrgPick O\\u0027Neil'", session.Html);
+
+            _site.Sql("INSERT INTO Department (Id, Pid, DName) VALUES (9222, 0, 'OrgPick Smith''s team')");
+            string departments = "DepartmentTree.aspx?ReturnType=WorkKeyPoint";
+            string team = "tv_Company$n" + NodePath(session.Get(departments), "tv_Company", "OrgPick Smith&#39;s team");
+            session.Submit(departments, team, "on", "btn_Ok", "确定");
+            Assert.Contains("tb_ConertDepartment.value='OrgPick Smith\\u0027s team'", session.Html);
         }
 
         [Fact]
@@ -154,6 +166,7 @@ namespace LorbeLia.Tests
             WebSession session = _site.Login("admin", "admin");
             string page = "SelectRoleMember.aspx?id=9232";
             session.Get(page);
+            session.Submit(page, "btn_Add", "添加 >");
             session.Submit(page, "MemberTree$sel", NodePath(session.Html, "MemberTree", "OrgMember department"), "btn_Add", "添加 >");
             session.Submit(page, "btn_Save", "保存");
             Assert.Contains("window.close();", session.Html);

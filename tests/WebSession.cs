@@ -14,13 +14,14 @@ namespace LorbeLia.Tests
     public class WebSession
     {
         private HttpClient _client;
+        private CookieContainer _cookies = new CookieContainer();
         private string _html = string.Empty;
         private string _location;
 
         public WebSession(string baseUrl)
         {
             HttpClientHandler handler = new HttpClientHandler();
-            handler.CookieContainer = new CookieContainer();
+            handler.CookieContainer = _cookies;
             handler.AllowAutoRedirect = false;
             _client = new HttpClient(handler);
             _client.BaseAddress = new Uri(baseUrl);
@@ -37,6 +38,17 @@ namespace LorbeLia.Tests
         public string Location
         {
             get { return _location; }
+        }
+
+        /// <summary>
+        /// The browser forgets its cookies, as when the session times out.
+        /// </summary>
+        public void ExpireCookies()
+        {
+            foreach (Cookie cookie in _cookies.GetCookies(_client.BaseAddress))
+            {
+                cookie.Expired = true;
+            }
         }
 
         public string Get(string path)

@@ -44,7 +44,7 @@ public partial class ChangeMyPassword : PageBase
                     Page.ClientScript.RegisterStartupScript(this.GetType(), "", "<script language='javascript'>alert('密码修改成功！');window.close();</script>");
 
                 }
-                catch (Exception ex)
+                catch (ArgumentException ex)
                 {
                     Page.ClientScript.RegisterStartupScript(this.GetType(), "", "<script language='javascript'>alert('原密码错误！')</script>");
                 }

@@ -136,7 +136,7 @@ public partial class DepartmentTree : LANNOVEX.Component.PageBase
                     else
                     {
                         returnStr = @"<script>window.opener.document.forms[0].ProjectEdit1_tb_ManagerId.value='"
-                        + empID + "';window.opener.document.forms[0].ProjectEdit1_tb_Manager.value='" + empName + "';window.close();</script>";
+                        + empID + "';window.opener.document.forms[0].ProjectEdit1_tb_Manager.value='" + HttpUtility.JavaScriptStringEncode(empName) + "';window.close();</script>";
                     }
                     break;
                 case "WorkPoint"://工作进展责任人选择
@@ -147,7 +147,7 @@ public partial class DepartmentTree : LANNOVEX.Component.PageBase
                     else
                     {
                         returnStr = @"<script>window.opener.document.forms[0].WorkKeyPointEdit1_tb_Eid.value='" + empID
-                            + "';window.opener.document.forms[0].WorkKeyPointEdit1_tb_Manager.value='" + empName + "';window.close();</script>";
+                            + "';window.opener.document.forms[0].WorkKeyPointEdit1_tb_Manager.value='" + HttpUtility.JavaScriptStringEncode(empName) + "';window.close();</script>";
 
                     }
                     break;
@@ -166,12 +166,12 @@ public partial class DepartmentTree : LANNOVEX.Component.PageBase
                     if (pID.Length > 0)
                         pID = pID.Substring(0, pID.Length - 1);
                     returnStr = @"<script>window.opener.document.forms[0].ResultEdit1_tb_ResultFlowId.value='" + pID
-                        + "';window.opener.document.forms[0].ResultEdit1_tb_ResultFlow.value='" + pName + "';window.close();</script>";
+                        + "';window.opener.document.forms[0].ResultEdit1_tb_ResultFlow.value='" + HttpUtility.JavaScriptStringEncode(pName) + "';window.close();</script>";
                     break;
                 case "WorkKeyPoint"://主要工作进展设置选择部门
                     string id = GetSelectedDepartment("ID");
                     string name = GetSelectedDepartment("Name");
-                    returnStr = @"<script>window.opener.document.forms[0].WorkKeyPointEdit1_tb_ConertDepartment.value='" + name
+                    returnStr = @"<script>window.opener.document.forms[0].WorkKeyPointEdit1_tb_ConertDepartment.value='" + HttpUtility.JavaScriptStringEncode(name)
                         + "';window.opener.document.forms[0].WorkKeyPointEdit1_tb_Did.value='" + id
                         + "';window.close();</script>";
                     break;

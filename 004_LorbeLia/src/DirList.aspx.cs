@@ -61,7 +61,7 @@ public partial class File_DirList : PageBase
             foreach ( FileDir fd in data )
             {
                 SiteMapNode node = new SiteMapNode();
-                node.Text = fd.DirName ;
+                node.Text = HttpUtility.HtmlEncode(fd.DirName);
                 node.ID = fd.Id.ToString ();
                 node.ImageUrl = "../@images/root.gif";
                 node.ToolTip = fd.Description;
@@ -82,7 +82,7 @@ public partial class File_DirList : PageBase
             string DirCount = childDir == null ? "0" : childDir.Count.ToString();
             string FileCount = childFile == null ? "0" : childFile.Count.ToString();
             SiteMapNode node = new SiteMapNode ();
-            node.Text = fd.DirName + "(<font color=red>" + DirCount + "个文件夹," + FileCount + "个文件</font>)";
+            node.Text = HttpUtility.HtmlEncode(fd.DirName) + "(<font color=red>" + DirCount + "个文件夹," + FileCount + "个文件</font>)";
             node.ID = fd.Id.ToString ();
             node.ToolTip = fd.Description;
             node.ImageUrl = "../@images/folder.gif";

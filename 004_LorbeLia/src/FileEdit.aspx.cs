@@ -114,8 +114,14 @@ public partial class File_FileEdit : PageBase
             string storedName = string.Empty;
             if (upFile != null)
             {
+                if (EMPLOYEE == null)
+                {
+                    Page.ClientScript.RegisterStartupScript(this.GetType(), "", @"<script language='javascript'>alert('您没有登陆或操作超时！请重新登陆');window.close();</script>");
+                    return;
+                }
                 storedName = System.IO.Path.GetFileName(upFile.FileName);
                 upFileName = GetUploadPath(webFilePath, storedName);
+                storedName = System.IO.Path.GetFileName(upFileName);
                 upFile.SaveAs(upFileName);
             }
 
@@ -153,8 +159,8 @@ public partial class File_FileEdit : PageBase
     private static string GetUploadPath(string baseDir, string fileName)
     {
         string root = System.IO.Path.GetFullPath(baseDir).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
-        string full = System.IO.Path.GetFullPath(System.IO.Path.Combine(root, fileName));
-        if (string.IsNullOrEmpty(fileName) || !full.StartsWith(root, StringComparison.OrdinalIgnoreCase))
+        string full = System.IO.Path.GetFullPath(WebbUpload.GetFreePath(root, fileName));
+        if (string.IsNullOrEmpty(fileName) || WebbUpload.IsServerExecutable(fileName) || !full.StartsWith(root, StringComparison.OrdinalIgnoreCase))
         {
             throw new ArgumentException("Invalid file name.");
         }

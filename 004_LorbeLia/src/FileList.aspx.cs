@@ -191,8 +191,8 @@ public partial class File_FileList : PageBase
             {
                 int did = int.Parse(Request.QueryString["did"]);
                 FileDir fd = _file.GetDirDetail(did);
-                lb_DirName.Text = fd.DirName;
-                lb_Description.Text = fd.Description;
+                lb_DirName.Text = HttpUtility.HtmlEncode(fd.DirName);
+                lb_Description.Text = HttpUtility.HtmlEncode(fd.Description);
                 BindGrid(); 
             }
         }
@@ -232,7 +232,7 @@ public partial class File_FileList : PageBase
 
                     if (ltName != null)
                     {
-                        ltName.Text = FileName;
+                        ltName.Text = HttpUtility.HtmlEncode(FileName);
                     }
 
                     if (hf_link != null)

@@ -90,6 +90,11 @@ public partial class File_NewFile : PageBase
 
     protected void lbt_Save_Click(object sender, EventArgs e)
     {
+        if (EMPLOYEE == null)
+        {
+            Page.ClientScript.RegisterStartupScript(this.GetType(), "", @"<script language='javascript'>alert('您没有登陆或操作超时！请重新登陆');window.close();</script>");
+            return;
+        }
         try
         {
             string webFilePath = System.IO.Path.Combine(MapPath("."), "UploadedFiles");
@@ -106,6 +111,7 @@ public partial class File_NewFile : PageBase
                 {
                     string storedName = System.IO.Path.GetFileName(upFile.FileName);
                     upFileName = GetUploadPath(webFilePath, storedName);
+                    storedName = System.IO.Path.GetFileName(upFileName);
                     upFile.SaveAs(upFileName);
                     FileInfo fi = new FileInfo();
                     fi.DirId = did;
@@ -132,8 +138,8 @@ public partial class File_NewFile : PageBase
     private static string GetUploadPath(string baseDir, string fileName)
     {
         string root = System.IO.Path.GetFullPath(baseDir).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
-        string full = System.IO.Path.GetFullPath(System.IO.Path.Combine(root, fileName));
-        if (string.IsNullOrEmpty(fileName) || !full.StartsWith(root, StringComparison.OrdinalIgnoreCase))
+        string full = System.IO.Path.GetFullPath(WebbUpload.GetFreePath(root, fileName));
+        if (string.IsNullOrEmpty(fileName) || WebbUpload.IsServerExecutable(fileName) || !full.StartsWith(root, StringComparison.OrdinalIgnoreCase))
         {
             throw new ArgumentException("Invalid file name.");
         }

@@ -142,6 +142,10 @@ public partial class SelectRoleMember : PageBase
     protected void btn_Add_Click(object sender, EventArgs e)
     {
         Infragistics.WebUI.UltraWebNavigator.Node node = MemberTree.SelectedNode;
+        if (node == null)
+        {
+            return;
+        }
         if (node.Tag.ToString() == "employee")
         {
             bool flag = true;

@@ -72,10 +72,10 @@ public partial class File_SetFileRight : PageBase
 
                 FileInfo fi = _file.GetFileInfoDetail(ID);
 
-                lb_FileName.Text = fi.FileName;
-                lb_Creator.Text = fi.Creator;
+                lb_FileName.Text = HttpUtility.HtmlEncode(fi.FileName);
+                lb_Creator.Text = HttpUtility.HtmlEncode(fi.Creator);
                 lb_CreateDate.Text = fi.CreateDate.Value.ToShortDateString();
-                lb_LastMender.Text = fi.LatestMender;
+                lb_LastMender.Text = HttpUtility.HtmlEncode(fi.LatestMender);
                 lb_LastUpdateDate.Text = fi.LatestUpdateDate.HasValue ? fi.LatestUpdateDate.Value.ToShortDateString() : "";
 
                 //文件是否已经有自身的权限

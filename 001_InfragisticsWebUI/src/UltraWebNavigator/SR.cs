@@ -82,9 +82,8 @@ namespace Infragistics.WebUI.UltraWebNavigator {
 			// Looks up by name in the culture given, falling back through parent cultures to the
 			// neutral resources.
 			string res = sys.resources.GetString(name, culture);
-			// Formatting runs before the null check, so a missing name with arguments reaches
-			// string.Format with a null format; only the plain lookup falls back to the name.
-			if (args != null && args.Length > 0)
+			// Only an entry found is formatted; a missing name falls back to the name below.
+			if (args != null && args.Length > 0 && res != null)
 				res = string.Format(res, args);
 			// A missing entry returns the key itself, so designers show the key rather than a
 			// blank.

@@ -198,6 +198,12 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// </summary>
 		private int [] levelCounters =new int[30];
 
+		/// <summary>
+		/// The working directory is the process's: menus that switch it to read their files
+		/// take turns on this lock.
+		/// </summary>
+		private static object currentDirectoryLock = new object();
+
 
 		#endregion private variables
 
@@ -1877,7 +1883,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				// Convert.ToInt16 throws on text that is not numeric or does not fit in a short.
 				// That exception is not caught here.
 				int myIndex = Convert.ToInt16(arrAdd[z]) - 1;
-				if(myIndex < 0 || myIndex > items.Count)
+				if(myIndex < 0 || myIndex >= items.Count)
 				{
 					return null;
 				}
@@ -1909,7 +1915,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			for(int z = 1; z < iCt; z ++ )
 			{
 				int myIndex = Convert.ToInt16(arrAdd[z]) - 1;
-				if(myIndex < 0 || myIndex > items.Count)
+				if(myIndex < 0 || myIndex >= items.Count)
 				{
 					return null;
 				}
@@ -2018,11 +2024,16 @@ namespace Infragistics.WebUI.UltraWebNavigator
 
 				Items items = this.Items;
 				// The address follows the same rules as NodeFromAddress: segment 0 is skipped and
-				// indices are 1-based. There is no range check here.
+				// indices are 1-based. An index outside the items leaves no item to change.
 				for(int z = 1; z < iCt; z ++ )
 				{
 					string tempAdd = arrAdd[z];
 					int myIndex = System.Convert.ToInt16(tempAdd);
+					if(myIndex < 1 || myIndex > items.Count)
+					{
+						item = null;
+						break;
+					}
 					item = items[myIndex - 1];
 					if(item != null)
 					{
@@ -2494,42 +2505,49 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			String fname = "";
 
 			// Relative file names are resolved against the application's physical folder. The
-			// working directory is switched to it while the file is read.
+			// working directory is switched to it while the file is read, one menu at a time, and
+			// switched back however the read ends.
 			string appPhysicalPath = this.Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
 			
-			string savedDir = System.IO.Directory.GetCurrentDirectory();
-			System.IO.Directory.SetCurrentDirectory(appPhysicalPath);
-
-			fname += filename;
-			int readResult = -1;
-
-			try
+			lock(currentDirectoryLock)
 			{
-				using( System.Xml.XmlTextReader xmlReader = new System.Xml.XmlTextReader(fname) )
-				{
-					// With no resolver, external DTDs and entities are not fetched while the file
-					// is read.
-					xmlReader.XmlResolver = null;
+				string savedDir = System.IO.Directory.GetCurrentDirectory();
+				System.IO.Directory.SetCurrentDirectory(appPhysicalPath);
 
-					readResult 
-						= this.ReadXmlText(xmlReader, bReadData, bReadStyles);
+				fname += filename;
+				int readResult = -1;
+
+				try
+				{
+					using( System.Xml.XmlTextReader xmlReader = new System.Xml.XmlTextReader(fname) )
+					{
+						// With no resolver, external DTDs and entities are not fetched while the file
+						// is read.
+						xmlReader.XmlResolver = null;
+
+						readResult 
+							= this.ReadXmlText(xmlReader, bReadData, bReadStyles);
+					}
 				}
-			}
-			catch(System.Exception e)
-			{
-				// At runtime the read error propagates to the page. In the designer it is
-				// swallowed, and -1 is returned.
-				if(this.Page.Site == null || ! this.Page.Site.DesignMode)
+				catch(System.Exception e)
 				{
-					// throw to browswer
-					throw e;
-				} 
-			}
-			if(savedDir.Length > 0)
-				System.IO.Directory.SetCurrentDirectory(savedDir);
+					// At runtime the read error propagates to the page. In the designer it is
+					// swallowed, and -1 is returned.
+					if(this.Page.Site == null || ! this.Page.Site.DesignMode)
+					{
+						// throw to browswer
+						throw;
+					} 
+				}
+				finally
+				{
+					if(savedDir.Length > 0)
+						System.IO.Directory.SetCurrentDirectory(savedDir);
+				}
 
-			
-			return readResult;
+				
+				return readResult;
+			}
 		}
 	
 		public int ReadXmlText(System.Xml.XmlTextReader xmlReader, bool bReadData, bool bReadStyles)
@@ -2555,13 +2573,23 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			this.Items.Clear();
 
 			string appPhysicalPath = this.Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
-			string savedDir = System.IO.Directory.GetCurrentDirectory();
 			// The transform runs with the working directory set to the application folder, so
-			// relative XML and XSL paths resolve there.
-			System.IO.Directory.SetCurrentDirectory(appPhysicalPath);
-			XmlRead xmlRead = new XmlRead();
-			xmlRead.TransformXmlDocIn(xslFile, dataUrl, this.rp.projectProps, this.rp);
-			System.IO.Directory.SetCurrentDirectory(savedDir);
+			// relative XML and XSL paths resolve there. Like ReadXmlFile it holds the working
+			// directory for one menu at a time and switches it back however the transform ends.
+			lock(currentDirectoryLock)
+			{
+				string savedDir = System.IO.Directory.GetCurrentDirectory();
+				System.IO.Directory.SetCurrentDirectory(appPhysicalPath);
+				try
+				{
+					XmlRead xmlRead = new XmlRead();
+					xmlRead.TransformXmlDocIn(xslFile, dataUrl, this.rp.projectProps, this.rp);
+				}
+				finally
+				{
+					System.IO.Directory.SetCurrentDirectory(savedDir);
+				}
+			}
 		}
 
 #endregion
@@ -2694,9 +2722,9 @@ namespace Infragistics.WebUI.UltraWebNavigator
 
 		private NavRendererBase getRenderer()
 		{
-			// In the designer, or without a site, the rich renderer is always used, so the preview
-			// does not depend on a browser.
-			if(this.Site == null || (this.Site != null && this.Site.DesignMode))
+			// In the designer the rich renderer is always used, so the preview does not depend on
+			// a browser.
+			if(this.Site != null && this.Site.DesignMode)
 			{
 				this.renderer = new RenderDhtmlMenu(this.rp);
 				return this.renderer; 

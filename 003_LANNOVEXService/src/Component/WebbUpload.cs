@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.IO;
 using System.Web;
@@ -40,6 +41,30 @@ namespace LANNOVEX.Component
                 }
             }
             return list;
+        }
+
+        /// <summary>
+        /// Whether the web server runs a file of this name (pages, handlers, services) or reads it
+        /// as its settings, so that it must not be stored in a site folder.
+        /// </summary>
+        public static bool IsServerExecutable(string fileName)
+        {
+            string[] extensions = new string[] { ".aspx", ".ashx", ".asmx", ".rem", ".soap", ".svc", ".xoml", ".xamlx", ".config" };
+            return Array.IndexOf(extensions, Path.GetExtension(fileName).ToLowerInvariant()) >= 0;
+        }
+
+        /// <summary>
+        /// The path of this file name in the folder, or of name(1).ext, name(2).ext ... when a
+        /// stored file has it, so that no upload replaces another.
+        /// </summary>
+        public static string GetFreePath(string folder, string fileName)
+        {
+            string path = Path.Combine(folder, fileName);
+            for (int i = 1; File.Exists(path); i++)
+            {
+                path = Path.Combine(folder, Path.GetFileNameWithoutExtension(fileName) + "(" + i + ")" + Path.GetExtension(fileName));
+            }
+            return path;
         }
 
         /// <summary>

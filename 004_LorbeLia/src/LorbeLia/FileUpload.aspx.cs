@@ -46,14 +46,14 @@ namespace LorbeLia
                 {
                     continue;
                 }
-                savepath = System.IO.Path.GetFullPath(System.IO.Path.Combine(path, fileName));
+                savepath = System.IO.Path.GetFullPath(WebbUpload.GetFreePath(path, fileName));
                 string basePath = System.IO.Path.GetFullPath(path).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
-                if (!savepath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
+                if (WebbUpload.IsServerExecutable(fileName) || !savepath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
                 {
                     continue;
                 }
                 file.SaveAs(savepath);
-                Label1.Text += "<a target='_blank' href='UploadedFiles\\" + fileName + "'>" + "UploadedFiles\\" + System.IO.Path.GetFileName(file.ClientFullPathName) + "</a><p>";
+                Label1.Text += "<a target='_blank' href='UploadedFiles\\" + System.IO.Path.GetFileName(savepath) + "'>" + "UploadedFiles\\" + System.IO.Path.GetFileName(file.ClientFullPathName) + "</a><p>";
 
             
             }
