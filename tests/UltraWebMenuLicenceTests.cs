@@ -1,4 +1,4 @@
-// The vendor menu (001_InfragisticsWebUI) sits behind its licence check: its provider grants
+// The vendor menu (Infragistics.WebUI) sits behind its licence check: its provider grants
 // no licence, so creating the menu the way a page does is refused.
 namespace LorbeLia.Tests
 {

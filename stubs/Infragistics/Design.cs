@@ -1,4 +1,4 @@
-// Stands in for the vendor's design-time types named in 001's attributes:
+// Stands in for the vendor's design-time types named in Infragistics.WebUI's attributes:
 // Infragistics.WebUI.Design.ClientSideEventArgumentsAttribute and the editors
 // Infragistics.WebUI.UltraWebNavigator.Design.FilePathUIEditor and ClassUIEditor.
 // They are plain types: nothing here runs at design time.

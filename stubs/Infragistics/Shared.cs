@@ -1,6 +1,6 @@
 // Stands in for the vendor's shared web library (Infragistics.WebUI.Shared): the Style base
 // class, Padding, Margin, Cursors, the interfaces UltraWebMenu implements and the attribute it
-// carries. Only what 001's sources call is here.
+// carries. Only what Infragistics.WebUI's sources call is here.
 namespace Infragistics.WebUI.Shared
 {
 	using System;
