@@ -19,7 +19,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// Assembly-qualified type name of the designer editor; the property attributes below
 		/// repeat the same text literally.
 		/// </summary>
-		private const string ClientSideEventEditor = "Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
+		private const string ClientSideEventEditor = "Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
 
 		#region Constructor(s)
 
@@ -47,7 +47,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_DragStart")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("oTree, oNode, oDataTransfer, oEvent")]
 		public string DragStart
 		{
@@ -80,7 +80,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_Drag")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("oTree, oNode, oDataTransfer, oEvent")]
 		public string Drag
 		{
@@ -105,7 +105,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_Drop")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("oTree, oNode, oDataTransfer, oEvent")]
 		public string Drop
 		{
@@ -130,7 +130,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_DragEnd")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("oTree, oNode, oDataTransfer, oEvent")]
 		public string DragEnd
 		{
@@ -156,7 +156,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_DragEnter")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("oTree, oNode, oDataTransfer, oEvent")]
 		public string DragEnter
 		{
@@ -182,7 +182,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_DragLeave")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("oTree, oNode, oDataTransfer, oEvent")]
 		public string DragLeave
 		{
@@ -208,7 +208,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_DragOver")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("oTree, oNode, oDataTransfer, oEvent")]
 		public string DragOver
 		{
@@ -235,7 +235,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_AfterBeginNodeEdit")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("treeId, nodeId")]
 		public string AfterBeginNodeEdit
 		{
@@ -263,7 +263,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_AfterEndNodeEdit")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("treeId, nodeId")]
 		public string AfterEndNodeEdit
 		{
@@ -289,7 +289,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_AfterNodeSelectionChange")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("treeId, nodeId")]
 		public string AfterNodeSelectionChange
 		{
@@ -315,7 +315,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_AfterNodeUpdate")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("treeId, nodeId")]
 		public string AfterNodeUpdate
 		{
@@ -342,7 +342,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_BeforeBeginNodeEdit")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("treeId, nodeId")]
 		public string BeforeBeginNodeEdit
 		{
@@ -368,7 +368,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_BeforeEndNodeEdit")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("treeId, nodeId, newValue")]
 		public string BeforeEndNodeEdit
 		{
@@ -396,7 +396,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_BeforeNodeSelectionChange")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("treeId, oldNodeId, newNodeId")]
 		public string BeforeNodeSelectionChange
 		{
@@ -424,7 +424,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_BeforeNodeUpdate")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("treeId, nodeId, newValue")]
 		public string BeforeNodeUpdate
 		{
@@ -450,7 +450,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_NodeChecked")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("treeId, nodeId, bChecked")]
 		public string NodeChecked
 		{
@@ -476,7 +476,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_EditKeyDown")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("treeId, nodeId, keyCode")]
 		public string EditKeyDown
 		{
@@ -501,7 +501,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_EditKeyUp")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("treeId, nodeId, keyCode")]
 		public string EditKeyUp
 		{
@@ -527,7 +527,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_InitializeTree")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("treeId")]
 		public string InitializeTree
 		{
@@ -552,7 +552,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_KeyDown")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("treeId, keyCode")]
 		public string KeyDown
 		{
@@ -577,7 +577,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_KeyUp")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("treeId, keyCode")]
 		public string KeyUp
 		{
@@ -602,7 +602,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_NodeClick")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("treeId, nodeId, button")]
 		public string NodeClick
 		{
@@ -627,7 +627,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_NodeCollapse")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("treeId, nodeId")]
 		public string NodeCollapse
 		{
@@ -652,7 +652,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_NodeExpand")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("treeId, nodeId")]
 		public string NodeExpand
 		{
@@ -679,7 +679,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>function name</returns>
 		[LocalizedDescription("LD_TreeClientSideEvents_P_DemandLoad")]
 		[NotifyParentProperty(true)]
-		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
+		[Editor("Infragistics.WebUI.Design.ClientSideEventEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]	
 		[Infragistics.WebUI.Design.ClientSideEventArguments("treeId, nodeId")]
 		public string DemandLoad
 		{

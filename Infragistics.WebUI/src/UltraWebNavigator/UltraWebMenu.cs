@@ -25,7 +25,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 	/// </summary>
 	[DefaultProperty("Items")]
 	[ToolboxData("<{0}:UltraWebMenu runat=server></{0}:UltraWebMenu>")]
-	[Designer("Infragistics.WebUI.UltraWebMenu.Design.UltraMenuDesigner,Pelvalio.WebUI.UltraWebMenu.v6.1.Design, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
+	[Designer("Infragistics.WebUI.UltraWebMenu.Design.UltraMenuDesigner,Infragistics.WebUI.UltraWebMenu.v6.1.Design, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
 	[LicenseProvider(typeof(UltraLicenseProvider)), UltraLicense("UltraWebNavigator")]
 	[DefaultEvent("MenuItemClicked")]
 	[IntellisenseTargetNamespace("http://schemas.vendor.example/ASPNET/WebControls/WebMenu")]
@@ -346,7 +346,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		[LocalizedDescription("LD_UltraWebMenu_P_Aboutgetreturn")]
 		[ParenthesizePropertyName(true)]
 		[DesignOnly(true)]
-		[Editor("Infragistics.WebUI.Shared.AboutDialogEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.WebUI.Shared.AboutDialogEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public object About
@@ -507,7 +507,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <summary>
 		/// The Style used for top level parent items.
 		/// </summary>
-		[Editor("Infragistics.WebUI.Design.StyleEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.WebUI.Design.StyleEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
 		[LocalizedCategory("LC_Styles")]
 		[TypeConverter(typeof(ExpandableObjectConverter))]
 		[PersistenceModeAttribute(PersistenceMode.InnerProperty)]
@@ -524,7 +524,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <summary>
 		/// The Style used for top level leaf items.
 		/// </summary>
-		[Editor("Infragistics.WebUI.Design.StyleEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.WebUI.Design.StyleEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
 		[LocalizedCategory("LC_Styles")]
 		[TypeConverter(typeof(ExpandableObjectConverter))]
 		[PersistenceModeAttribute(PersistenceMode.InnerProperty)]
@@ -541,7 +541,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <summary>
 		/// The Style used for parent items.
 		/// </summary>
-		[Editor("Infragistics.WebUI.Design.StyleEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.WebUI.Design.StyleEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
 		[LocalizedCategory("LC_Styles")]
 		[TypeConverter(typeof(ExpandableObjectConverter))]
 		[PersistenceModeAttribute(PersistenceMode.InnerProperty)]
@@ -558,7 +558,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <summary>
 		/// The Style used for leaf items.
 		/// </summary>
-		[Editor("Infragistics.WebUI.Design.StyleEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.WebUI.Design.StyleEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
 		[LocalizedCategory("LC_Styles")]
 		[TypeConverter(typeof(ExpandableObjectConverter))]
 		[PersistenceModeAttribute(PersistenceMode.InnerProperty)]
@@ -575,7 +575,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <summary>
 		/// The Style used for top selected items.
 		/// </summary>
-		[Editor("Infragistics.WebUI.Design.StyleEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.WebUI.Design.StyleEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
 		[LocalizedCategory("LC_Styles")]
 		[TypeConverter(typeof(ExpandableObjectConverter))]
 		[PersistenceModeAttribute(PersistenceMode.InnerProperty)]
@@ -592,7 +592,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <summary>
 		/// The Style used for separators.
 		/// </summary>
-		[Editor("Infragistics.WebUI.Design.StyleEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.WebUI.Design.StyleEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
 		[LocalizedCategory("LC_Styles")]
 		[TypeConverter(typeof(ExpandableObjectConverter))]
 		[PersistenceModeAttribute(PersistenceMode.InnerProperty)]
@@ -609,7 +609,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <summary>
 		/// The Style used to display disabled items.
 		/// </summary>
-		[Editor("Infragistics.WebUI.Design.StyleEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.WebUI.Design.StyleEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
 		[LocalizedCategory("LC_Styles")]
 		[TypeConverter(typeof(ExpandableObjectConverter))]
 		[PersistenceModeAttribute(PersistenceMode.InnerProperty)]
@@ -626,7 +626,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <summary>
 		/// The default Style for menu islands.
 		/// </summary>
-		[Editor("Infragistics.WebUI.Design.StyleEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.WebUI.Design.StyleEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
 		[LocalizedCategory("LC_Styles")]
 		[TypeConverter(typeof(ExpandableObjectConverter))]
 		[PersistenceModeAttribute(PersistenceMode.InnerProperty)]
@@ -642,7 +642,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <summary>
 		/// The Style used to display unpopulated and populated menu items.
 		/// </summary>
-		[Editor("Infragistics.WebUI.Design.StyleEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.WebUI.Design.StyleEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
 		[LocalizedCategory("LC_Styles")]
 		[TypeConverter(typeof(ExpandableObjectConverter))]
 		[PersistenceModeAttribute(PersistenceMode.InnerProperty)]
@@ -659,7 +659,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <summary>
 		/// The "hover" style for menu items.
 		/// </summary>
-		[Editor("Infragistics.WebUI.Design.StyleEditor, Pelvalio.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.WebUI.Design.StyleEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.28, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",typeof(System.Drawing.Design.UITypeEditor))]
 		[LocalizedCategory("LC_Styles")]
 		[TypeConverter(typeof(ExpandableObjectConverter))]
 		[PersistenceModeAttribute(PersistenceMode.InnerProperty)]
