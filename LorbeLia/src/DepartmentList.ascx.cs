@@ -22,13 +22,13 @@ public partial class Modules_List_DepartmentList : System.Web.UI.UserControl
     {
         if (!Page.IsPostBack)
         {
-            DataBind();
+            BindGrid();
         }
 
         lb_del.Attributes.Add("onclick", "return Delete();");
     }
 
-    private void DataBind()
+    private void BindGrid()
     {
         int pid;
 
@@ -74,7 +74,7 @@ public partial class Modules_List_DepartmentList : System.Web.UI.UserControl
                     }
                 }
             }
-            this.DataBind();
+            this.BindGrid();
         }
         catch (Exception ex)
         {

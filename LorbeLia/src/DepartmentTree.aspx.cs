@@ -23,7 +23,7 @@ public partial class DepartmentTree : LANNOVEX.Component.PageBase
         {
             if (Request.QueryString["ReturnType"] != null)
             {
-                return Request.QueryString["ReturnType"].ToString();
+                return Request.QueryString["ReturnType"];
             }
             else
             {
@@ -120,7 +120,7 @@ public partial class DepartmentTree : LANNOVEX.Component.PageBase
     {
         if (Request.QueryString["ReturnType"] != null)
         {
-            string type = Request.QueryString["ReturnType"].ToString();
+            string type = Request.QueryString["ReturnType"];
             string returnStr = string.Empty;
 
             string empID=this.GetSelectedEmployeeReturnStr("Id");
@@ -187,22 +187,22 @@ public partial class DepartmentTree : LANNOVEX.Component.PageBase
     public string GetSelectedEmployeeReturnStr(string type)
     {
         ArrayList listNodes = GetCheckedNodes();
-        string empID = string.Empty;
+        string result = string.Empty;
         for (int i = 0; i < listNodes.Count; i++)
         {
             Node n = (Node)listNodes[i];
             if (type == "Name")
             {
-                empID += n.Text.ToString() + ",";
+                result += n.Text.ToString() + ",";
             }
             else
             {
-                empID += n.DataKey.ToString() + ",";
+                result += n.DataKey.ToString() + ",";
             }
         }
-        if (empID.Length > 0)
-            empID = empID.Substring(0, empID.Length - 1);
-        return empID;
+        if (result.Length > 0)
+            result = result.Substring(0, result.Length - 1);
+        return result;
     }
 
     /// <summary>

@@ -122,11 +122,9 @@ public partial class File_DirEdit : PageBase
                     foreach (GridViewRow gvr in GridRight.Rows)
                     {
                         int rid = Convert.ToInt32(GridRight.DataKeys[gvr.RowIndex].Value);
-                        bool enableEdit = true;
                         DirRight dirRight = _file.DirRoleRights(int.Parse(did), rid);
                         CheckBoxList cbl = (CheckBoxList)gvr.FindControl("cbl_rights");
-                        if (enableEdit)
-                            cbl.Enabled = false;
+                        cbl.Enabled = false;
                         if (dirRight != null)
                         {
                             BoundListControl(dirRight.Rights, cbl);
@@ -155,13 +153,13 @@ public partial class File_DirEdit : PageBase
                 }
 
                 IList<DirRight> DirRightList = _file.CurrentDirRightInfoList(did);
-                bool enableEdit = (DirRightList != null && DirRightList.Count != 0) ? false : true;
+                bool inherited = (DirRightList != null && DirRightList.Count != 0) ? false : true;
                 foreach (GridViewRow gvr in GridRight.Rows)
                 {
                     int rid = Convert.ToInt32(GridRight.DataKeys[gvr.RowIndex].Value);
                     DirRight dirRight = _file.DirRoleRights(did, rid);
                     CheckBoxList cbl = (CheckBoxList)gvr.FindControl("cbl_rights");
-                    if (enableEdit)
+                    if (inherited)
                     {
                         cbl.Enabled = false;
                     }
@@ -237,10 +235,10 @@ public partial class File_DirEdit : PageBase
         }
     }
 
-    private void BindChildDir(int ParentId, ListItem topitem, string strSpace)
+    private void BindChildDir(int parentId, ListItem topitem, string strSpace)
     {
         strSpace += "--";
-        IList<FileDir> list = _file.GetDirList(ParentId);
+        IList<FileDir> list = _file.GetDirList(parentId);
         foreach (FileDir dir in list)
         {
             ListItem item = new ListItem(strSpace + dir.DirName, dir.Id.ToString());

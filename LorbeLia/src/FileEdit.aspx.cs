@@ -50,9 +50,9 @@ public partial class File_FileEdit : PageBase
             {
                 if (Request.QueryString["id"] != null && Request.QueryString["id"] != "")
                 {
-                    int ID = int.Parse(Request.QueryString["id"]);
+                    int fileId = int.Parse(Request.QueryString["id"]);
 
-                    FileInfo fi = _file.GetFileInfoDetail(ID);
+                    FileInfo fi = _file.GetFileInfoDetail(fileId);
                     this.tb_Id.Text = fi.Id.ToString();
 
                     CommonUI.SetListControlValue(this.ddl_DirId, fi.DirId.ToString());
@@ -96,10 +96,10 @@ public partial class File_FileEdit : PageBase
 
     protected void lbt_Save_Load(object sender, EventArgs e)
     {
-        LinkButton Me = sender as LinkButton;
+        LinkButton button = sender as LinkButton;
 
         WebbUpload web = new WebbUpload();
-        web.RegisterProgressBar(Me);
+        web.RegisterProgressBar(button);
     }
 
     protected void lbt_Save_Click(object sender, EventArgs e)

@@ -206,8 +206,7 @@ public partial class File_FileList : PageBase
         ViewState["COUNT"] = filelist.Count;
         if (filelist.Count == 0)
         {
-            LANNOVEX.Model.FileInfo temp = new LANNOVEX.Model.FileInfo();
-            filelist.Add(temp);
+            filelist.Add(new LANNOVEX.Model.FileInfo());
         }
         
         GridFile.DataSource = filelist;
@@ -318,22 +317,22 @@ public partial class File_FileList : PageBase
             if (Type == "file")
             {
                 IList<RoleMembers> _myList = _org.GetEmployeeRoles(EmpId);
-                bool tempright = false;
-                bool tempright1 = false;
-                bool tempright2 = false;
+                bool canEdit = false;
+                bool canDelete = false;
+                bool canSetRights = false;
                 foreach (RoleMembers f in _myList)
                 {
-                    tempright = tempright || _file.IsHaveRights(EnumRights.EDIT_FILE
+                    canEdit = canEdit || _file.IsHaveRights(EnumRights.EDIT_FILE
                         , f.Rid, fileinfo_Id, false);
 
-                    tempright1 = tempright1 || _file.IsHaveRights(EnumRights.DELETE_FILE
+                    canDelete = canDelete || _file.IsHaveRights(EnumRights.DELETE_FILE
                         , f.Rid, fileinfo_Id, false);
 
-                    tempright2 = tempright2 || _file.IsHaveRights(EnumRights.FILE_RIGHTS
+                    canSetRights = canSetRights || _file.IsHaveRights(EnumRights.FILE_RIGHTS
                         , f.Rid, DirId, true);
                 }
 
-                if (tempright || IsAdmin || EmpId == Empl_Id)
+                if (canEdit || IsAdmin || EmpId == Empl_Id)
                 {
                     LinkButton btn = new LinkButton();
                     string s = "openwinsimp('FileEdit.aspx?id=" + fileinfo_Id + "',600,480)";
@@ -343,9 +342,9 @@ public partial class File_FileList : PageBase
                     e.Row.Cells[e.Row.Cells.Count - 1].Controls.Add(btn);
                 }
 
-                if (tempright1 || IsAdmin || EmpId == Empl_Id)
+                if (canDelete || IsAdmin || EmpId == Empl_Id)
                 {
-                    if (tempright || IsAdmin || EmpId == Empl_Id)
+                    if (canEdit || IsAdmin || EmpId == Empl_Id)
                     {
                         Label ljg = new Label();
                         ljg.Text = "|";
@@ -362,9 +361,9 @@ public partial class File_FileList : PageBase
                     e.Row.Cells[e.Row.Cells.Count - 1].Controls.Add(btn1);
                 }
 
-                if (IsAdmin || tempright2)
+                if (IsAdmin || canSetRights)
                 {
-                    if (tempright || IsAdmin || EmpId == Empl_Id || tempright1)
+                    if (canEdit || IsAdmin || EmpId == Empl_Id || canDelete)
                     {
                         Label ljg = new Label();
                         ljg.Text = "|";
@@ -386,18 +385,18 @@ public partial class File_FileList : PageBase
 
     protected void lb_del_dir_Click(object sender, EventArgs e)
     {
-        bool f = true;
+        bool isEmpty = true;
         IList<LANNOVEX.Model.FileDir> filedirector = _file.GetDirList(DirId);
         if (filedirector.Count > 0)
         {
-            f = false;
+            isEmpty = false;
         }
         IList<LANNOVEX.Model.FileInfo> filelist = _file.GetFileAndDirListByDirId(DirId);
         if (filelist.Count > 0)
         {
-            f = false;
+            isEmpty = false;
         }
-        if (!f)
+        if (!isEmpty)
         {
             Page.ClientScript.RegisterStartupScript(GetType(), "", "<script language='javascript'>alert('该目录下还存在文件或子目录，不能删除！')</script>");
         }

@@ -30,13 +30,13 @@ public partial class Left : PageBase
     {
         get
         {
-            int empId = 0;
+            int depId = 0;
             if (Session["Employee"] != null)
             {
                 Employees emp = (Employees)Session["Employee"];
-                empId = emp.Did;
+                depId = emp.Did;
             }
-            return empId;
+            return depId;
         }
     }
     #endregion
@@ -48,11 +48,10 @@ public partial class Left : PageBase
             if (Session["Employee"] != null)
             {
                 Employees emp = (Employees)Session["Employee"];
-                string str = emp.IsAdmin;
-                if (str == "n")
+                if (emp.IsAdmin == "n")
                 {
-                    VisibleNavbarItem("Company");
-                    VisibleNavbarItem("System");
+                    HideNavbarItem("Company");
+                    HideNavbarItem("System");
                     NavBarItem n = NavBar1.FindItemById("FileSystem");
                     n.Expanded = true;                    
                 }
@@ -61,7 +60,7 @@ public partial class Left : PageBase
 
     }
 
-    private void VisibleNavbarItem(string itemId)
+    private void HideNavbarItem(string itemId)
     {
         NavBarItem item = NavBar1.FindItemById(itemId);
         item.Visible = false;

@@ -82,10 +82,10 @@ public partial class File_NewFile : PageBase
 
     protected void lbt_Save_Load(object sender, EventArgs e)
     {
-        LinkButton Me = sender as LinkButton;
+        LinkButton button = sender as LinkButton;
 
         WebbUpload web = new WebbUpload();
-        web.RegisterProgressBar(Me);
+        web.RegisterProgressBar(button);
     }
 
     protected void lbt_Save_Click(object sender, EventArgs e)

@@ -88,12 +88,12 @@ public partial class SelectRoleMember : PageBase
     private void AddEmployeeNode(Infragistics.WebUI.UltraWebNavigator.Node node)
     {
         int deptid = Convert.ToInt32(node.DataKey);
-        IList<Employees> ges = _org.GetEmployeesListByDid(deptid);
-        foreach (Employees ge in ges)
+        IList<Employees> employees = _org.GetEmployeesListByDid(deptid);
+        foreach (Employees employee in employees)
         {
             Infragistics.WebUI.UltraWebNavigator.Node newNode = new Infragistics.WebUI.UltraWebNavigator.Node();
-            newNode.DataKey = ge.Id;
-            newNode.Text = ge.EmpName;
+            newNode.DataKey = employee.Id;
+            newNode.Text = employee.EmpName;
             newNode.Tag = "employee";
             node.Nodes.Add(newNode);
         }
@@ -148,16 +148,16 @@ public partial class SelectRoleMember : PageBase
         }
         if (node.Tag.ToString() == "employee")
         {
-            bool flag = true;
+            bool isNew = true;
             foreach (ListItem i in lb_Member.Items)
             {
                 if (i.Value == node.DataKey.ToString())
                 {
-                    flag = false;
+                    isNew = false;
                 }
             }
 
-            if (flag)
+            if (isNew)
             {
                 ListItem itm = new ListItem(node.Text, node.DataKey.ToString());
                 lb_Member.Items.Add(itm);
@@ -175,16 +175,16 @@ public partial class SelectRoleMember : PageBase
         {
             if (n.Tag.ToString() == "employee")
             {
-                bool flag = true;
+                bool isNew = true;
                 foreach (ListItem i in lb.Items)
                 {
                     if (i.Value == n.DataKey.ToString())
                     {
-                        flag = false;
+                        isNew = false;
                     }
                 }
 
-                if (flag)
+                if (isNew)
                 {
                     ListItem itm = new ListItem(n.Text, n.DataKey.ToString());
                     lb_Member.Items.Add(itm);

@@ -68,9 +68,9 @@ public partial class File_SetFileRight : PageBase
 
             if (Request.QueryString["id"] != null && Request.QueryString["id"] != "")
             {
-                int ID = int.Parse(Request.QueryString["id"]);
+                int fileId = int.Parse(Request.QueryString["id"]);
 
-                FileInfo fi = _file.GetFileInfoDetail(ID);
+                FileInfo fi = _file.GetFileInfoDetail(fileId);
 
                 lb_FileName.Text = HttpUtility.HtmlEncode(fi.FileName);
                 lb_Creator.Text = HttpUtility.HtmlEncode(fi.Creator);
@@ -79,15 +79,15 @@ public partial class File_SetFileRight : PageBase
                 lb_LastUpdateDate.Text = fi.LatestUpdateDate.HasValue ? fi.LatestUpdateDate.Value.ToShortDateString() : "";
 
                 //文件是否已经有自身的权限
-                IList<FileRight> list = _file.CurrentFileRightInfoList(ID);
-                bool isEmpty = list == null || list.Count == 0 ? true : false;
+                IList<FileRight> list = _file.CurrentFileRightInfoList(fileId);
+                bool isEmpty = list == null || list.Count == 0;
 
                 //对列表中的每一行
                 foreach (GridViewRow gvr in GridRight.Rows)
                 {
                     int rId = Convert.ToInt32(GridRight.DataKeys[gvr.RowIndex].Value);
-                    FileRight fr = _file.CurrentFileRoleRightInfo(ID, rId);
-                    FileInfo f = _file.GetFileInfoDetail(ID);
+                    FileRight fr = _file.CurrentFileRoleRightInfo(fileId, rId);
+                    FileInfo f = _file.GetFileInfoDetail(fileId);
                     DirRight dr = _file.DirRoleRights(f.DirId, rId);
 
                     CheckBoxList cbl = (CheckBoxList)gvr.FindControl("cbl_rights");
@@ -102,8 +102,7 @@ public partial class File_SetFileRight : PageBase
                     }
                     if (fr != null)
                     {
-                        int rights = fr == null ? 0 : fr.Rights;
-                        BoundListControl(rights, cbl);
+                        BoundListControl(fr.Rights, cbl);
                     }
                     else
                     {
@@ -165,7 +164,7 @@ public partial class File_SetFileRight : PageBase
     {
         if (Request.QueryString["id"] != null && Request.QueryString["id"] != "")
         {
-            int ID = int.Parse(Request.QueryString["id"]);
+            int fileId = int.Parse(Request.QueryString["id"]);
             ArrayList al = new ArrayList();
 
             try
@@ -193,15 +192,15 @@ public partial class File_SetFileRight : PageBase
                             FileRight fr = new FileRight();
                             fr.Rights = rights;
                             fr.Rid = Convert.ToInt32(GridRight.DataKeys[gvr.RowIndex].Value);
-                            fr.Fid = ID;
+                            fr.Fid = fileId;
                             al.Add(fr);
                         }
                     }
-                    _file.NewFileRight(ID,al);
+                    _file.NewFileRight(fileId,al);
                 }
                 else
                 {
-                    _file.DeleteFileRight(ID);
+                    _file.DeleteFileRight(fileId);
                 }
 
                 Page.ClientScript.RegisterStartupScript(this.GetType(), "", @"<script language='javascript'>window.close();window.opener.location.reload();</script>");

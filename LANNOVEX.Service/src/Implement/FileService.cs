@@ -284,8 +284,8 @@ namespace LANNOVEX.Service.Implement
                         DirRight dr = CurrentDirRoleRightInfo(id, rid);
                         // A role with no row at a level that does have rows gets 0, meaning no
                         // rights.
-                        int aims = (dr == null ? 0 : dr.Rights);
-                        value = IsHaveRights(enu, aims);
+                        int roleRights = (dr == null ? 0 : dr.Rights);
+                        value = IsHaveRights(enu, roleRights);
                     }
 
                 }
@@ -304,8 +304,8 @@ namespace LANNOVEX.Service.Implement
                     else
                     {
                         FileRight fr = CurrentFileRoleRightInfo(id, rid);
-                        int aims = (fr != null ? fr.Rights : 0);
-                        value = IsHaveRights(enu, aims);
+                        int roleRights = (fr != null ? fr.Rights : 0);
+                        value = IsHaveRights(enu, roleRights);
                     }
                 }
 
@@ -323,15 +323,15 @@ namespace LANNOVEX.Service.Implement
         public DirRight DirRoleRights(int did, int rid)
         {
             IList<DirRight> ldr = CurrentDirRightInfoList(did);
-            // local is true when this folder has no rights rows of its own, meaning its rights
+            // inherited is true when this folder has no rights rows of its own, meaning its rights
             // come from a parent.
-            bool local = (ldr != null && ldr.Count != 0 ? false : true);
+            bool inherited = (ldr != null && ldr.Count != 0 ? false : true);
             // The folder is looked up after its rights list, so a missing folder returns null even
             // when rows exist.
             FileDir dir = GetDirDetail(did);
             if (dir != null)
             {
-                if (local)
+                if (inherited)
                 {
                     return DirRoleRights(dir.ParentId, rid);
                 }

@@ -45,16 +45,16 @@ namespace LorbeLia.Web.Modules.Other
         /// <summary>
         /// A folder's node, whose subfolders load on demand from OpenFolderNodes.
         /// </summary>
-        public static TreeViewNode CreateFolderNode(FileDir oneDir)
+        public static TreeViewNode CreateFolderNode(FileDir dir)
         {
-            TreeViewNode oneDirNode = new TreeViewNode();
-            oneDirNode.Text = oneDir.DirName;
-            oneDirNode.ToolTip = oneDir.Description;
-            oneDirNode.NavigateUrl = "File/FileList.aspx?did=" + oneDir.Id;
-            oneDirNode.Target = "right";
-            oneDirNode.ImageUrl = "folder.gif";
-            oneDirNode.ContentCallbackUrl = "File/OpenFolderNodes.aspx?did=" + oneDir.Id;
-            return oneDirNode;
+            TreeViewNode node = new TreeViewNode();
+            node.Text = dir.DirName;
+            node.ToolTip = dir.Description;
+            node.NavigateUrl = "File/FileList.aspx?did=" + dir.Id;
+            node.Target = "right";
+            node.ImageUrl = "folder.gif";
+            node.ContentCallbackUrl = "File/OpenFolderNodes.aspx?did=" + dir.Id;
+            return node;
         }
     }
 }
