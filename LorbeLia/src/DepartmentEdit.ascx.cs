@@ -34,7 +34,7 @@ public partial class Modules_Form_DepartmentEdit : System.Web.UI.UserControl
 
             if (Request.QueryString["DepartmentId"] != null)
             {
-                int dId = int.Parse(Request.QueryString["DepartmentId"].ToString());
+                int dId = int.Parse(Request.QueryString["DepartmentId"]);
                 Department dData = _org.GetDepartmentDetail(dId);
                 tb_Id.Text = dData.Id.ToString ();
                 tb_DName.Text = dData.DName;
@@ -45,7 +45,7 @@ public partial class Modules_Form_DepartmentEdit : System.Web.UI.UserControl
             {
                 if (Request.QueryString["pid"] != null)
                 {
-                    string pid =  Request.QueryString["pid"].ToString();
+                    string pid =  Request.QueryString["pid"];
                     CommonUI.SetListControlValue(ddl_Pid, pid);
                 }
             }

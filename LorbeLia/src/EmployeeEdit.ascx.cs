@@ -47,7 +47,7 @@ public partial class Modules_Form_EmployeeEdit : System.Web.UI.UserControl {
         if (!Page.IsPostBack) {
             BindControl();
             if (Request.QueryString["EmployeeId"] != null) {
-                int employeeId = int.Parse(Request.QueryString["EmployeeId"].ToString());
+                int employeeId = int.Parse(Request.QueryString["EmployeeId"]);
                 Employees employee = _org.GetEmployeeDetail(employeeId);
                 ViewState["Code"] = employee.EmpCode;
                 RequiredFieldValidator4.EnableClientScript = false;
@@ -67,7 +67,7 @@ public partial class Modules_Form_EmployeeEdit : System.Web.UI.UserControl {
                 
             } else {
                 if (Request.QueryString["Did"] != null) {
-                    string did = Request.QueryString["Did"].ToString();
+                    string did = Request.QueryString["Did"];
                     CommonUI.SetListControlValue(ddl_Did, did);
                 }
             }
@@ -118,7 +118,6 @@ public partial class Modules_Form_EmployeeEdit : System.Web.UI.UserControl {
             }
             catch (Exception ex)
             {
-                string str = ex.Message;
                 Page.ClientScript.RegisterStartupScript(this.GetType(), "", "<script language='javascript'>alert('保存数据时出错,请检查数据录入是否合法!')</script>");
             }
         }

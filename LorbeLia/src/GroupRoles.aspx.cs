@@ -57,8 +57,7 @@ public partial class GroupRoles : PageBase
         ViewState["COUNT"] = ls.Count;
         if (Count == 0)
         {
-            LANNOVEX.Model.GroupRoles rol = new LANNOVEX.Model.GroupRoles();
-            ls.Add(rol);
+            ls.Add(new LANNOVEX.Model.GroupRoles());
         }
         GridGroupRoles.DataSource = ls;
         GridGroupRoles.DataBind();

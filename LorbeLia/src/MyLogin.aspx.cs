@@ -35,7 +35,7 @@ public partial class MyLogin : PageBase
     {
         string uname = tb_username.Text.Trim();
         string upass = tb_password.Text.Trim();
-        Employees emp = new Employees ();
+        Employees emp;
         if (_org.EmployeeLoginIn(uname,upass,out emp) == true)
         {
             Session["Employee"] = emp;

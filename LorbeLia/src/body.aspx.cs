@@ -24,7 +24,7 @@ public partial class body : System.Web.UI.Page
         {
             if (Request.QueryString["type"]!=null)
             {
-                string type = Request.QueryString["type"].ToString();
+                string type = Request.QueryString["type"];
                 switch (type)
                 {
                     case "DepartmentList":
