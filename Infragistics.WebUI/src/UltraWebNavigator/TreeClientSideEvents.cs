@@ -715,9 +715,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		public override string ToString()
 		{
 			// Always returns an empty string, whatever handlers are set.
-			string sFormatted="";
-
-			return sFormatted;												
+			return "";												
 		}
 
 

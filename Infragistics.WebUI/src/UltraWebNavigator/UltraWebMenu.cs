@@ -182,7 +182,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 
 		private MenuItemClickedEventHandler menuItemClicked =null;
 		private MenuItemCheckedEventHandler menuItemChecked=null;
-		private MenuItemBoundEventHandler menuMenuItemBound=null;
+		private MenuItemBoundEventHandler menuItemBound=null;
 
 		private DataBindMenu dataBinding = null;
 		private object dataSource = null;
@@ -1716,7 +1716,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// </summary>
 		public void Reset()
 		{
-			((System.Web.UI.WebControls.Style)this.rp.Style).Reset();
+			this.rp.Style.Reset();
 			// Reset clears the style, items, styles and levels. Other render settings keep their
 			// current values.
 			this.Items.Clear();
@@ -1819,12 +1819,12 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.menuMenuItemBound += value;
+				this.menuItemBound += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.menuMenuItemBound -= value;
+				this.menuItemBound -= value;
 			}
 		} // MenuItemBound
 
@@ -1850,11 +1850,11 @@ namespace Infragistics.WebUI.UltraWebNavigator
 	
 		internal void OnMenuItemBound(Item item)
 		{
-			if(this.menuMenuItemBound != null)
+			if(this.menuItemBound != null)
 			{
 				// The bound event is raised while the item's data item is still set.
 				// BindItemChildren clears it straight after this call.
-				this.menuMenuItemBound(this, new WebMenuItemEventArgs(item));
+				this.menuItemBound(this, new WebMenuItemEventArgs(item));
 			}
 		} // OnMenuItemBound
 		
@@ -1868,9 +1868,8 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// </summary>
 		protected Item NodeFromAddress(string address)
 		{
-			string addressText = (string) address;
 			// The address comes from the client postback argument.
-			string [] arrAdd = addressText.Split('_');
+			string [] arrAdd = address.Split('_');
 			int iCt = arrAdd.Length;
 	
 			Items items = this.Items;
@@ -1905,8 +1904,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// </summary>
 		public 	Item GetItemFromId(string address)
 		{
-			string addressText = (string) address;
-			string [] arrAdd = addressText.Split('_');
+			string [] arrAdd = address.Split('_');
 			int iCt = arrAdd.Length;
 	
 			Items items = this.Items;
@@ -2027,8 +2025,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				// indices are 1-based. An index outside the items leaves no item to change.
 				for(int z = 1; z < iCt; z ++ )
 				{
-					string tempAdd = arrAdd[z];
-					int myIndex = System.Convert.ToInt16(tempAdd);
+					int myIndex = System.Convert.ToInt16(arrAdd[z]);
 					if(myIndex < 1 || myIndex > items.Count)
 					{
 						item = null;
@@ -2214,14 +2211,14 @@ namespace Infragistics.WebUI.UltraWebNavigator
 					}
 					DataSet set = (DataSet)dataSource;
 					DataView dataView = set.Tables[DataMember].DefaultView;
-					this.dataBinding.DataBind(dataView, DataMember, (LeafCollection)this.rp.Items);
+					this.dataBinding.DataBind(dataView, DataMember, this.rp.Items);
 				}
 
 				// A DataSet is also IEnumerable, so it is bound a second time through this path
 				// after the table view.
 				if (dataSource is System.Collections.IEnumerable) {
 					System.Collections.IEnumerable enumerable = (System.Collections.IEnumerable)dataSource;
-					this.dataBinding.DataBind(enumerable, DataMember,(LeafCollection)this.rp.Items);
+					this.dataBinding.DataBind(enumerable, DataMember,this.rp.Items);
 					return;			
 				}
 			} else {
@@ -2273,8 +2270,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// Method to bind top level items when not using the data source properties.
 		/// </summary>
 		private void BindTopLevelItems(Item item) {
-			Object[] tempVar;
-
 			// Use the Item's DataPath to get the view.
 			HierarchicalDataSourceView view = GetData( item.DataPath );
 
@@ -2283,9 +2278,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				// A bound control with no view is a configuration error and is reported with the
 				// control ID.
 				if (view == null) {
-					Object[] tempVar2 = new Object[] {this.ID};
-					tempVar = tempVar2;
-					throw new InvalidOperationException(SR.GetString("TreeView_DataSourceReturnedNullView", tempVar));
+					throw new InvalidOperationException(SR.GetString("TreeView_DataSourceReturnedNullView", new Object[] {this.ID}));
 				}
 				// In the designer an empty source is treated as an error, so the user sees that
 				// the source produced nothing.
@@ -2337,11 +2330,9 @@ namespace Infragistics.WebUI.UltraWebNavigator
 					string imageUrl = String.Empty;
 					string targetFrame = String.Empty;
 					string toolTip = String.Empty;
-					string navigateUrlDefaultValue = String.Empty;
 					bool showCheckBox = false;
 
-					string itemType = String.Empty;
-					itemType = hierarchyData.Type;
+					string itemType = hierarchyData.Type;
 					
 					// A binding matched by data type and level takes precedence. Without one,
 					// INavigateUIData supplies the fields. Otherwise only the text from ToString
@@ -2667,14 +2658,11 @@ namespace Infragistics.WebUI.UltraWebNavigator
             return null;
         }
 
-        private bool compare(string first, string second, bool bCase)
+        private bool compare(string first, string second, bool caseSensitive)
         {
-            bool found = false;
             // The comparison uses the current culture. caseSensitive false ignores case. Null
             // compares equal only to null.
-            found = (0 == string.Compare(first, second, !bCase, System.Globalization.CultureInfo.CurrentCulture));
-
-            return found;
+            return (0 == string.Compare(first, second, !caseSensitive, System.Globalization.CultureInfo.CurrentCulture));
         }
 
         /// <summary>
