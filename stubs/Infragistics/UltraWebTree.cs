@@ -1,7 +1,7 @@
 // Stands in for the vendor's tree control (Infragistics.WebUI.UltraWebNavigator.UltraWebTree
 // and Node), as the pages use it (DepartmentTree.aspx, SelectRoleMember.aspx). It is a plain
 // server control without a licence:
-//   <ig:UltraWebTree ID="tv_Company" runat="server" CheckBoxes="true" />
+//   <ignav:UltraWebTree ID="tv_Company" runat="server" CheckBoxes="true" />
 // It renders its nodes as a nested <ul>/<li> list. Each node has a radio button
 // name="{UniqueID}$sel" value="{path}" beside its text, to pick it (SelectedNode), and, when
 // CheckBoxes is true, a check box name="{UniqueID}$n{path}" (Checked, CheckedNodes). A node's
