@@ -68,6 +68,21 @@ namespace LANNOVEX.Component
         }
 
         /// <summary>
+        /// The free path for this file name in baseDir (see GetFreePath); a name that is empty, that
+        /// the server runs, or that leads outside baseDir is refused with an ArgumentException.
+        /// </summary>
+        public static string GetUploadPath(string baseDir, string fileName)
+        {
+            string root = Path.GetFullPath(baseDir).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            string full = Path.GetFullPath(GetFreePath(root, fileName));
+            if (string.IsNullOrEmpty(fileName) || IsServerExecutable(fileName) || !full.StartsWith(root, StringComparison.OrdinalIgnoreCase))
+            {
+                throw new ArgumentException("Invalid file name.");
+            }
+            return full;
+        }
+
+        /// <summary>
         /// A click on the control shows the user that the upload is under way.
         /// </summary>
         public void RegisterProgressBar(WebControl control)
